@@ -1,8 +1,10 @@
 using Roc.WCCOA;
 namespace WCCOANetServer
 {
-  class MainClass
+  class WCCOAProxyServer
   {
+    public static WCCOAProxy proxy;
+
     public static void Main (string[] args)
     {
       System.Net.NetworkCredential wcc_loc = new System.Net.NetworkCredential ("root", "");
