@@ -24,7 +24,7 @@ namespace WCCOANetServer
 
       WCCOAProxyServer.proxy = 
         new WCCOAProxy (new WCCOAXmlRpc (wcc_ip, wcc_xmlrpc_port, "RPC2", wcc_loc, 10000),
-                        proxy_xmlrpc_port,
+            proxy_xmlrpc_port,
             proxy_http_port,
             proxy_csclient_port,
             proxy_ip);
